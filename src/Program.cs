@@ -18,9 +18,9 @@ namespace CodeMerger
                 {
 
                     // The output file is created before the scan, so it can appear among the .j
-                    // results; the filter drops it by exact path so it never imports itself. Union
+                    // results; the filter drops it by full path so it never imports itself. Union
                     // also removes duplicate paths, and OrderBy keeps the output order stable.
-                    IEnumerable<string> files = Directory.GetFiles(configs.CodeFolder, "*.j", SearchOption.AllDirectories).Where(x => x != configs.CodeFile).Union(Directory.GetFiles(configs.CodeFolder, "*.zn", SearchOption.AllDirectories)).OrderBy(x => x);
+                    IEnumerable<string> files = Directory.GetFiles(configs.CodeFolder, "*.j", SearchOption.AllDirectories).Where(x => Path.GetFullPath(x) != Path.GetFullPath(configs.CodeFile)).Union(Directory.GetFiles(configs.CodeFolder, "*.zn", SearchOption.AllDirectories)).OrderBy(x => x);
 
                     foreach (string dirFile in files)
                     {

@@ -30,10 +30,13 @@ namespace CodeMerger.Tests
             foreach (var name in new[] { "sub/b.zn", "sub/a.j", "c.txt", "out.j" })
                 File.WriteAllText(Path.Combine(dir, name), "");
 
-            Run(dir, ".", "./out.j");
+            foreach (var file in new[] { "./out.j", "out.j" })
+            {
+                Run(dir, ".", file);
 
-            Assert.Equal(new[] { @"//! import vjass ""./sub/a.j""", @"//! import zinc  ""./sub/b.zn""" },
-                File.ReadAllLines(Path.Combine(dir, "out.j")));
+                Assert.Equal(new[] { @"//! import vjass ""./sub/a.j""", @"//! import zinc  ""./sub/b.zn""" },
+                    File.ReadAllLines(Path.Combine(dir, "out.j")));
+            }
         }
 
         [Fact]
